@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Common : MonoBehaviour {
+	
+	public int position;
+}

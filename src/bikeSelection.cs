@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class bikeSelection : MonoBehaviour {
+	
+	public static bool backToMode;
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class endlessmodeControl : MonoBehaviour {
+	
+	public static bool startGame;
+	public static bool isdead;
+	public static bool emptyStamina;
+	public static int score;
+	public static int staminaBarCounter;
+	public static int cash;
+	public static float distance;
+	public bool crash;
+	
+	/// <summary>
+	/// The statics outlive scene loads, so each load starts a fresh race with the score the menus
+	/// saved for it.
+	/// </summary>
+	void Start () {
+		startGame = false;
+		isdead = false;
+		emptyStamina = false;
+		distance = 0;
+		score = PlayerPrefs.GetInt("score");
+	}
+}

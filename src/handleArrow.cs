@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class handleArrow : MonoBehaviour {
+	
+	public static bool start;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class translate : MonoBehaviour {
+	
+	public int tilt;
+}
