@@ -243,6 +243,10 @@ public class endlessmodeGraphics : MonoBehaviour
 				this.death = endlessTallguyControl.isdead;
 				this.emptyStamina = endlessTallguyControl.emptyStamina;
 			}
+			if (this.death)
+			{
+				base.Invoke("gameoverstatus", 2f);
+			}
 			if (!this.death && this.started)
 			{
 				// A stamina refill costs 1000 points. It happens only when the counter is exactly
@@ -820,8 +824,8 @@ public class endlessmodeGraphics : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Silences audio unconditionally and freezes time. This has no caller in this class, so it is
-	/// presumably reached by name from elsewhere.
+	/// Silences audio unconditionally and freezes time. OnGUI runs it through Invoke 2 seconds after
+	/// the loaded scene's endless control class says isdead.
 	/// </summary>
 	private void gameoverstatus()
 	{

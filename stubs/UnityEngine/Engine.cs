@@ -38,10 +38,12 @@ namespace UnityEngine
 			return objects.Find(o => o.name == name);
 		}
 
-		public static T FindComponent<T>() where T : Component
+		// The scene's first component of that class.
+		public static Component FindComponent(Type type)
 		{
 			foreach (GameObject o in objects)
-				if (o.GetComponent<T>() != null) return o.GetComponent<T>();
+				foreach (Component c in o.components)
+					if (type.IsInstanceOfType(c)) return c;
 			return null;
 		}
 
