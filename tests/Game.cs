@@ -68,6 +68,11 @@ static class Game
 
 	public static bool Shows(string start) { return Engine.Drawn.Any(d => d.StartsWith(start)); }
 
+	public static List<string> Labels()
+	{
+		return Engine.Drawn.Where(d => d.StartsWith("label ")).Select(d => d.Split(' ', 6)[5]).ToList();
+	}
+
 	// What happened since the scene's first frame, or since the last call.
 	public static List<string> Happened()
 	{
