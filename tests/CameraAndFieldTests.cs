@@ -34,6 +34,11 @@ public class CameraAndFieldTests
 		Game.Frames(150);
 		Assert.Equal(90, Camera().eulerAngles.y, 1);
 		AssertBehind(new Vector3(2, 3, 40), 90, 5);
+
+		// A new scene starts facing away from the heading again.
+		Game.Load("endlessMode");
+		Game.Frames(50);
+		Assert.Equal(180, Camera().eulerAngles.y, 1);
 	}
 
 	[Fact]

@@ -22,9 +22,9 @@ public class EndlessTests
 			Race(scene, control, levels: 1);
 			Game.Set(control, "score", 1234);
 			Game.Set(control, "distance", 56.9f);
-			((trackEndless)Engine.FindComponent(typeof(trackEndless))).timer = 125;
+			((trackEndless)Engine.FindComponent(typeof(trackEndless))).timer = scene == "endlessMode" ? 125 : 61;
 			Game.Frames(1);
-			Assert.Equal(new[] { "02 : 05", "56", "1234" }, Game.Labels());
+			Assert.Equal(new[] { scene == "endlessMode" ? "02 : 05" : "01 : 01", "56", "1234" }, Game.Labels());
 			Assert.Equal(3, Engine.Drawn.FindAll(d => d.StartsWith("texture filledCircle1 ")).Count);
 			Assert.True(Game.Shows("texture staminaBar") && Game.Shows("texture timerTexture"));
 
