@@ -89,8 +89,7 @@ public static class Program
 	static void Field(bool set, string name, string value)
 	{
 		string[] parts = name.Split('.');
-		Type type = parts.Length != 2 ? null : new[] { typeof(MotorCamera).Assembly, typeof(Engine).Assembly, typeof(Ads).Assembly }
-			.Select(a => a.GetType(parts[0])).FirstOrDefault(t => t != null);
+		Type type = parts.Length != 2 ? null : typeof(MotorCamera).Assembly.GetType(parts[0]);
 		FieldInfo field = type == null ? null : type.GetField(parts[1], BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance);
 		if (field == null) { Console.WriteLine("unknown class or field " + name); return; }
 		object target = field.IsStatic ? null : Engine.FindComponent(type);
