@@ -121,7 +121,8 @@ public static class Program
 
 	static string Number(float v)
 	{
-		return v.ToString("0.##", Invariant);
+		// Adding 0 turns a rounded -0 into 0.
+		return ((float)Math.Round(v, 2) + 0f).ToString("0.##", Invariant);
 	}
 
 	static string Vector(Vector3 v)
