@@ -1,7 +1,5 @@
 // Stand-in for the Unity engine (not the engine): objects, components and messages.
-using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
