@@ -15,7 +15,7 @@ public class PlayerControl : MonoBehaviour {
 	
 	/// <summary>
 	/// The statics outlive scene loads, so each load starts a fresh race with the score the menus
-	/// saved for it, and the high score that styleGui saves.
+	/// saved for it, full stamina and the high score that styleGui saves.
 	/// </summary>
 	void Start () {
 		startGame = false;
@@ -24,6 +24,9 @@ public class PlayerControl : MonoBehaviour {
 		carCrash = false;
 		lost = false;
 		distance = 0;
+		staminaBarCounter = 100;
+		styleGui.INITIAL_HEALTH = 100;
+		styleGui.MAX_HEALTH = 100;
 		score = PlayerPrefs.GetInt("score");
 		high = PlayerPrefs.GetInt("high");
 	}

@@ -13,13 +13,16 @@ public class endlessmodeControl : MonoBehaviour {
 	
 	/// <summary>
 	/// The statics outlive scene loads, so each load starts a fresh race with the score the menus
-	/// saved for it.
+	/// saved for it, and full stamina.
 	/// </summary>
 	void Start () {
 		startGame = false;
 		isdead = false;
 		emptyStamina = false;
 		distance = 0;
+		staminaBarCounter = 100;
+		endlessmodeGraphics.INITIAL_HEALTH = 100;
+		endlessmodeGraphics.MAX_HEALTH = 100;
 		score = PlayerPrefs.GetInt("score");
 	}
 }

@@ -13,7 +13,7 @@ public class tallguyControls : MonoBehaviour {
 	
 	/// <summary>
 	/// The statics outlive scene loads, so each load starts a fresh race with the score the menus
-	/// saved for it.
+	/// saved for it, and full stamina.
 	/// </summary>
 	void Start () {
 		startGame = false;
@@ -22,6 +22,9 @@ public class tallguyControls : MonoBehaviour {
 		carCrash = false;
 		lost = false;
 		distance = 0;
+		staminaBarCounter = 100;
+		graphicsStyle.INITIAL_HEALTH = 100;
+		graphicsStyle.MAX_HEALTH = 100;
 		score = PlayerPrefs.GetInt("score");
 	}
 }

@@ -26,9 +26,9 @@ public class EndlessTests
 			Game.Frames(1);
 			Assert.Equal(new[] { scene == "endlessMode" ? "02 : 05" : "01 : 01", "56", "1234" }, Game.Labels());
 			Assert.Equal(3, Engine.Drawn.FindAll(d => d.StartsWith("texture filledCircle1 ")).Count);
-			Assert.True(Game.Shows("texture staminaBar") && Game.Shows("texture timerTexture"));
+			Assert.True(Game.Shows("texture staminaBar") && Game.Shows("texture clockFG") && Game.Shows("texture timerTexture"));
 
-			endlessmodeGraphics.INITIAL_HEALTH = 100;
+			Assert.Equal(100, Game.Get(control, "staminaBarCounter"));
 			endlessmodeGraphics.MAX_HEALTH = 0;
 			Game.Set(control, "staminaBarCounter", 0);
 			Game.Set(control, "emptyStamina", true);

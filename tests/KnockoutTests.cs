@@ -27,7 +27,7 @@ public class KnockoutTests
 			Game.Set(control, "distance", 56.9f);
 			Game.Frames(1);
 			Assert.Equal(new[] { "56", "1234" }, Game.Labels());
-			Assert.True(Game.Shows("texture staminaBar") && Game.Shows("texture scoreTexture") && Game.Shows("texture distanceTexture"));
+			Assert.True(Game.Shows("texture staminaBar") && Game.Shows("texture clockFG") && Game.Shows("texture scoreTexture") && Game.Shows("texture distanceTexture"));
 
 			Game.Tap(Game.Centre("pauseStyle"));
 			Assert.Equal(new[] { "sound clickSound", "print ShowAds" }, Game.Happened());
