@@ -24,9 +24,9 @@ public class PlayerControl : MonoBehaviour {
 		carCrash = false;
 		lost = false;
 		distance = 0;
-		staminaBarCounter = 100;
 		styleGui.INITIAL_HEALTH = 100;
-		styleGui.MAX_HEALTH = 100;
+		styleGui.MAX_HEALTH = styleGui.INITIAL_HEALTH;
+		staminaBarCounter = styleGui.INITIAL_HEALTH;
 		score = PlayerPrefs.GetInt("score");
 		high = PlayerPrefs.GetInt("high");
 	}

@@ -20,9 +20,9 @@ public class endlessmodeControl : MonoBehaviour {
 		isdead = false;
 		emptyStamina = false;
 		distance = 0;
-		staminaBarCounter = 100;
 		endlessmodeGraphics.INITIAL_HEALTH = 100;
-		endlessmodeGraphics.MAX_HEALTH = 100;
+		endlessmodeGraphics.MAX_HEALTH = endlessmodeGraphics.INITIAL_HEALTH;
+		staminaBarCounter = endlessmodeGraphics.INITIAL_HEALTH;
 		score = PlayerPrefs.GetInt("score");
 	}
 }

@@ -22,9 +22,9 @@ public class tallguyControls : MonoBehaviour {
 		carCrash = false;
 		lost = false;
 		distance = 0;
-		staminaBarCounter = 100;
 		graphicsStyle.INITIAL_HEALTH = 100;
-		graphicsStyle.MAX_HEALTH = 100;
+		graphicsStyle.MAX_HEALTH = graphicsStyle.INITIAL_HEALTH;
+		staminaBarCounter = graphicsStyle.INITIAL_HEALTH;
 		score = PlayerPrefs.GetInt("score");
 	}
 }
