@@ -332,7 +332,9 @@ public class Opponentendless : MonoBehaviour {
 					
 					RaycastHit hit = new RaycastHit();
 					
-					if(levelID == 1){
+					if(levelID == 0){
+						playername = "Fatguy-on-harley_animated-FBX 1";
+					}else if(levelID == 1){
 						playername = "Player";
 					}
 					

@@ -77,5 +77,14 @@ public class OpponentTests
 		Game.Frames(55);
 		Assert.True(tutorialScript.lifebar);
 		Assert.False(tutorialScript.oppoAttack);
+
+		// In the endless level a collider not tagged Player is known by its root's name.
+		Game.Load("endlessMode", show: 0);
+		Transform rider = Rider();
+		rider.tag = "Untagged";
+		rider.position = new Vector3(0, 0, 30);
+		tutorialScript.oppoAttack = true;
+		Game.Frames(1);
+		Assert.Equal(new[] { "sound kickSound", "play OpponentLeft attack" }, Game.Happened());
 	}
 }
