@@ -150,8 +150,6 @@ public class endlessmodeGraphics : MonoBehaviour
 
 	private bool emptyStamina;
 
-	private static System.Collections.Generic.Dictionary<string, int> bw;
-
 	private void Start()
 	{
 		this.clockFGMaxWidth = (float)this.clockFG.width;

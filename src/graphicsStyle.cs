@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using System.Collections.Generic;
  
 public class graphicsStyle : MonoBehaviour {
     private bool scoreOnce = true;
@@ -75,8 +74,6 @@ public class graphicsStyle : MonoBehaviour {
 
     public static float MAX_HEALTH;
     public static int INITIAL_HEALTH;
-
-    private static Dictionary<string, int> bx;
 
     void Start () {
  

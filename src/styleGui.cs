@@ -1,6 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
-using System.Linq;
 
 /// <summary>
 /// This draws the in-race HUD and the Pause, GameOver and LevelComplete screens, driven by the
@@ -675,6 +673,4 @@ public class styleGui : MonoBehaviour
 		Time.timeScale=0;
 	}	
 
-
-	static Dictionary <string, int> bz;
 }
