@@ -152,14 +152,14 @@ public class endlessmodeGraphics : MonoBehaviour
 
 	private void Start()
 	{
-		this.clockFGMaxWidth = (float)this.clockFG.width;
+		this.clockFGMaxWidth = this.clockFG.width;
 		// The stamina bar size comes from screen height. The 65/320 factor keeps the bar art's
 		// aspect ratio. For example, at a height of 720 the length is 324 px and the thickness is
 		// about 65 px.
-		this.btnHealthWidth = (int)((float)Screen.height * 0.45f);
-		this.btnHealthHeight = (int)((float)Screen.height * 0.45f * 65f / 320f);
-		this.btnHealthX = (int)((float)Screen.height * 1.1365f);
-		this.btnHealthY = (int)((float)Screen.height * 0.03f);
+		this.btnHealthWidth = (int)(Screen.height * 0.45f);
+		this.btnHealthHeight = (int)(Screen.height * 0.45f * 65f / 320f);
+		this.btnHealthX = (int)(Screen.height * 1.1365f);
+		this.btnHealthY = (int)(Screen.height * 0.03f);
 		// currentHealth is overwritten from MAX_HEALTH before it is read in OnGUI, so this
 		// starting value never reaches the bar width.
 		this.currentHealth = 102f;
@@ -194,22 +194,22 @@ public class endlessmodeGraphics : MonoBehaviour
 		{
 			base.audio.enabled = false;
 		}
-		this.w = (float)Screen.width;
-		this.h = (float)Screen.height;
+		this.w = Screen.width;
+		this.h = Screen.height;
 		this.labels.fontSize = this.GetFontSize(24);
 		this.dpGrp = new Rect(this.w * 0.02f, this.h * 0.02f, this.w * 0.5f, this.w * 0.5f);
-		endlessmodeGraphics.pausePos = new Rect((float)Screen.width * 0.1f, (float)Screen.height * 0.11f, (float)Screen.width * 0.8f, (float)Screen.height * 0.8f);
-		this.pausePosBtn = new Rect((float)Screen.width * 0.93f, (float)Screen.height * 0.04f, (float)Screen.width * 0.07f, (float)Screen.width * 0.06f);
+		endlessmodeGraphics.pausePos = new Rect(Screen.width * 0.1f, Screen.height * 0.11f, Screen.width * 0.8f, Screen.height * 0.8f);
+		this.pausePosBtn = new Rect(Screen.width * 0.93f, Screen.height * 0.04f, Screen.width * 0.07f, Screen.width * 0.06f);
 		this.grpRect = new Rect(0f, 0f, this.w, this.h);
-		this.pauseDialoguePos = new Rect((float)Screen.width * 0.1f, (float)Screen.height * 0.11f, (float)Screen.width * 0.75f, (float)Screen.height * 0.75f);
-		this.resumePos = new Rect((float)Screen.width * 0.62f, this.grpRect.height * 0.55f, this.grpRect.width * 0.12f, this.grpRect.height * 0.1f);
+		this.pauseDialoguePos = new Rect(Screen.width * 0.1f, Screen.height * 0.11f, Screen.width * 0.75f, Screen.height * 0.75f);
+		this.resumePos = new Rect(Screen.width * 0.62f, this.grpRect.height * 0.55f, this.grpRect.width * 0.12f, this.grpRect.height * 0.1f);
 		this.pausenewGamePos = new Rect(this.grpRect.width * 0.24f, this.grpRect.height * 0.55f, this.grpRect.width * 0.12f, this.grpRect.height * 0.1f);
-		this.pausemenuPos = new Rect((float)Screen.width * 0.43f, this.grpRect.height * 0.55f, this.grpRect.width * 0.12f, this.grpRect.height * 0.1f);
+		this.pausemenuPos = new Rect(Screen.width * 0.43f, this.grpRect.height * 0.55f, this.grpRect.width * 0.12f, this.grpRect.height * 0.1f);
 		this.menuPos = new Rect(this.grpRect.width * 0.43f, this.grpRect.height * 0.55f, this.grpRect.width * 0.12f, this.grpRect.height * 0.1f);
 		this.newGamePos = new Rect(this.grpRect.width * 0.25f, this.grpRect.height * 0.55f, this.grpRect.width * 0.12f, this.grpRect.height * 0.1f);
-		this.pauseaddbuttonRect = new Rect((float)Screen.width * 0.72f, (float)Screen.height * 0.016f, (float)Screen.width * 0.12f, (float)Screen.width * 0.12f * 67f / 200f);
-		this.biggerRect = new Rect((float)Screen.width * 0.71f, (float)Screen.height * 0.008f, (float)Screen.width * 0.12f, (float)Screen.width * 0.12f * 67f / 200f);
-		this.smallerRect = new Rect((float)Screen.width * 0.72f, (float)Screen.height * 0.016f, (float)Screen.width * 0.12f, (float)Screen.width * 0.12f * 67f / 200f);
+		this.pauseaddbuttonRect = new Rect(Screen.width * 0.72f, Screen.height * 0.016f, Screen.width * 0.12f, Screen.width * 0.12f * 67f / 200f);
+		this.biggerRect = new Rect(Screen.width * 0.71f, Screen.height * 0.008f, Screen.width * 0.12f, Screen.width * 0.12f * 67f / 200f);
+		this.smallerRect = new Rect(Screen.width * 0.72f, Screen.height * 0.016f, Screen.width * 0.12f, Screen.width * 0.12f * 67f / 200f);
 		this.levelclearRestart = new Rect(this.grpRect.width * 0.25f, this.grpRect.height * 0.55f, this.grpRect.width * 0.12f, this.grpRect.height * 0.1f);
 		this.levelclearMenu = new Rect(this.grpRect.width * 0.43f, this.grpRect.height * 0.55f, this.grpRect.width * 0.12f, this.grpRect.height * 0.1f);
 		if (PlayerPrefs.GetInt("SoundOff") == 0)
@@ -262,7 +262,7 @@ public class endlessmodeGraphics : MonoBehaviour
 							// "heavybikeGame" branch leaves timeScale as it is.
 							Time.timeScale = 1f;
 							endlessmodeControl.staminaBarCounter = endlessmodeGraphics.INITIAL_HEALTH;
-							endlessmodeGraphics.MAX_HEALTH = (float)endlessmodeGraphics.INITIAL_HEALTH;
+							endlessmodeGraphics.MAX_HEALTH = endlessmodeGraphics.INITIAL_HEALTH;
 							endlessmodeControl.score -= 1000;
 						}
 					}
@@ -272,7 +272,7 @@ public class endlessmodeGraphics : MonoBehaviour
 						if (endlessTallguyControl.score >= 1000 && endlessTallguyControl.staminaBarCounter == 0)
 						{
 							endlessTallguyControl.staminaBarCounter = endlessmodeGraphics.INITIAL_HEALTH;
-							endlessmodeGraphics.MAX_HEALTH = (float)endlessmodeGraphics.INITIAL_HEALTH;
+							endlessmodeGraphics.MAX_HEALTH = endlessmodeGraphics.INITIAL_HEALTH;
 							endlessTallguyControl.score -= 1000;
 						}
 					}
@@ -281,40 +281,40 @@ public class endlessmodeGraphics : MonoBehaviour
 				// full length. Otherwise the length scales with MAX_HEALTH / INITIAL_HEALTH. For
 				// example, with btnHealthWidth 324, INITIAL_HEALTH 100 and MAX_HEALTH 50, the
 				// length is 0.5 * 324 / 1.39 ≈ 116.5.
-				if (endlessmodeGraphics.MAX_HEALTH == (float)endlessmodeGraphics.INITIAL_HEALTH)
+				if (endlessmodeGraphics.MAX_HEALTH == endlessmodeGraphics.INITIAL_HEALTH)
 				{
-					this.newBarWidth = (float)this.btnHealthWidth / 1.39f;
+					this.newBarWidth = this.btnHealthWidth / 1.39f;
 				}
 				else
 				{
 					this.currentHealth = endlessmodeGraphics.MAX_HEALTH;
-					this.newBarWidth = this.currentHealth / (float)endlessmodeGraphics.INITIAL_HEALTH * (float)this.btnHealthWidth / 1.39f;
+					this.newBarWidth = this.currentHealth / endlessmodeGraphics.INITIAL_HEALTH * this.btnHealthWidth / 1.39f;
 				}
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.01f, (float)Screen.height * 0.27f, (float)this.btnHealthHeight, (float)this.btnHealthWidth), this.staminaBar);
+				GUI.DrawTexture(new Rect(Screen.width * 0.01f, Screen.height * 0.27f, this.btnHealthHeight, this.btnHealthWidth), this.staminaBar);
 				if (endlessmodeGraphics.MAX_HEALTH > 0f)
 				{
 					// The width (btnHealthHeight - 1.4 * btnHealthHeight) and the height
 					// (-newBarWidth) are both negative. The fill therefore extends left of and
 					// upward from its anchor at 0.643 of the screen height, so the bar grows from
 					// the bottom up.
-					GUI.DrawTexture(new Rect((float)Screen.width * 0.043f, (float)Screen.height * 0.645f, (float)this.btnHealthHeight - (float)this.btnHealthHeight * 1.4f, -this.newBarWidth), this.clockFG);
+					GUI.DrawTexture(new Rect(Screen.width * 0.043f, Screen.height * 0.645f, this.btnHealthHeight - this.btnHealthHeight * 1.4f, -this.newBarWidth), this.clockFG);
 				}
-				GUI.BeginGroup(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height));
+				GUI.BeginGroup(new Rect(0f, 0f, Screen.width, Screen.height));
 				if (this.chances >= 3)
 				{
-					GUI.DrawTexture(new Rect((float)Screen.width - (float)Screen.width * 0.06f, (float)Screen.height * 0.31f, (float)Screen.width * 0.04f * 41f / 55f, (float)Screen.width * 0.04f), this.filledCircle1);
+					GUI.DrawTexture(new Rect(Screen.width - Screen.width * 0.06f, Screen.height * 0.31f, Screen.width * 0.04f * 41f / 55f, Screen.width * 0.04f), this.filledCircle1);
 				}
 				if (this.chances >= 2)
 				{
-					GUI.DrawTexture(new Rect((float)Screen.width - (float)Screen.width * 0.06f, (float)Screen.height * 0.23f, (float)Screen.width * 0.04f * 41f / 55f, (float)Screen.width * 0.04f), this.filledCircle1);
+					GUI.DrawTexture(new Rect(Screen.width - Screen.width * 0.06f, Screen.height * 0.23f, Screen.width * 0.04f * 41f / 55f, Screen.width * 0.04f), this.filledCircle1);
 				}
 				if (this.chances >= 1)
 				{
-					GUI.DrawTexture(new Rect((float)Screen.width - (float)Screen.width * 0.06f, (float)Screen.height * 0.15f, (float)Screen.width * 0.04f * 41f / 55f, (float)Screen.width * 0.04f), this.filledCircle1);
+					GUI.DrawTexture(new Rect(Screen.width - Screen.width * 0.06f, Screen.height * 0.15f, Screen.width * 0.04f * 41f / 55f, Screen.width * 0.04f), this.filledCircle1);
 				}
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.009f, (float)Screen.height * 0.03f, (float)Screen.width * 0.15f, (float)Screen.width * 0.15f * 55f / 215f), this.scoreTexture);
-				GUI.DrawTexture(new Rect((float)Screen.width * 0f, (float)Screen.height * 0.11f, (float)Screen.width * 0.15f, (float)Screen.width * 0.15f * 55f / 215f), this.distanceTexture);
-				this.labels.fontSize = Convert.ToInt32((float)Screen.width * 0.02f);
+				GUI.DrawTexture(new Rect(Screen.width * 0.009f, Screen.height * 0.03f, Screen.width * 0.15f, Screen.width * 0.15f * 55f / 215f), this.scoreTexture);
+				GUI.DrawTexture(new Rect(Screen.width * 0f, Screen.height * 0.11f, Screen.width * 0.15f, Screen.width * 0.15f * 55f / 215f), this.distanceTexture);
+				this.labels.fontSize = Convert.ToInt32(Screen.width * 0.02f);
 				string text2 = null;
 				if (Application.loadedLevelName.Equals("heavybikeGame"))
 				{
@@ -322,12 +322,12 @@ public class endlessmodeGraphics : MonoBehaviour
 					text2 = endlessTallguyControl.score.ToString();
 					if (this.levels == 1)
 					{
-						GUI.DrawTexture(new Rect((float)Screen.width * 0.1f, (float)Screen.height * 0.19f, (float)Screen.width * 0.11f, (float)Screen.width * 0.15f * 55f / 215f), this.timerTexture);
+						GUI.DrawTexture(new Rect(Screen.width * 0.1f, Screen.height * 0.19f, Screen.width * 0.11f, Screen.width * 0.15f * 55f / 215f), this.timerTexture);
 						float num = GameObject.Find("Player").GetComponent<trackEndless>().timer;
 						endlessmodeGraphics.secs = (int)num % 60;
 						endlessmodeGraphics.mins = (int)num / 60;
 						this.textTime = string.Format("{0:00} : {1:00}", endlessmodeGraphics.mins, endlessmodeGraphics.secs);
-						GUI.Label(new Rect((float)Screen.width * 0.1f, (float)Screen.height * 0.205f, (float)Screen.width * 0.05f, (float)Screen.width * 0.05f), this.textTime, this.labels);
+						GUI.Label(new Rect(Screen.width * 0.1f, Screen.height * 0.205f, Screen.width * 0.05f, Screen.width * 0.05f), this.textTime, this.labels);
 					}
 				}
 				else if (Application.loadedLevelName.Equals("endlessMode"))
@@ -336,17 +336,17 @@ public class endlessmodeGraphics : MonoBehaviour
 					text2 = endlessmodeControl.score.ToString();
 					if (this.levels == 1)
 					{
-						GUI.DrawTexture(new Rect((float)Screen.width * 0f, (float)Screen.height * 0.19f, (float)Screen.width * 0.15f, (float)Screen.width * 0.15f * 55f / 215f), this.timerTexture);
+						GUI.DrawTexture(new Rect(Screen.width * 0f, Screen.height * 0.19f, Screen.width * 0.15f, Screen.width * 0.15f * 55f / 215f), this.timerTexture);
 						float timer = GameObject.Find("Fatguy-on-harley_animated-FBX 1").GetComponent<trackEndless>().timer;
 						endlessmodeGraphics.secs = (int)timer % 60;
 						endlessmodeGraphics.mins = (int)timer / 60;
 						this.textTime = string.Format("{0:00} : {1:00}", endlessmodeGraphics.mins, endlessmodeGraphics.secs);
-						GUI.Label(new Rect((float)Screen.width * 0.02f, (float)Screen.height * 0.205f, (float)Screen.width * 0.05f, (float)Screen.width * 0.05f), this.textTime, this.labels);
+						GUI.Label(new Rect(Screen.width * 0.02f, Screen.height * 0.205f, Screen.width * 0.05f, Screen.width * 0.05f), this.textTime, this.labels);
 					}
 				}
 				string text3 = this.distance.ToString();
-				GUI.Label(new Rect((float)Screen.width * 0.02f, (float)Screen.height * 0.125f, (float)Screen.width * 0.05f, (float)Screen.width * 0.05f), text3, this.labels);
-				GUI.Label(new Rect((float)Screen.width * 0.07f, (float)Screen.height * 0.045f, (float)Screen.width * 0.05f, (float)Screen.width * 0.05f), text2, this.labels);
+				GUI.Label(new Rect(Screen.width * 0.02f, Screen.height * 0.125f, Screen.width * 0.05f, Screen.width * 0.05f), text3, this.labels);
+				GUI.Label(new Rect(Screen.width * 0.07f, Screen.height * 0.045f, Screen.width * 0.05f, Screen.width * 0.05f), text2, this.labels);
 				GUI.EndGroup();
 				// When "show" is 0, the pause button stays disabled until the player's
 				// translate.tilt reaches 14. That value of "show" also takes the ad and tilt
@@ -555,31 +555,31 @@ public class endlessmodeGraphics : MonoBehaviour
 				trackEndless component = GameObject.FindGameObjectWithTag("Player").GetComponent<trackEndless>();
 				if (component.timer <= 0f)
 				{
-					GUI.DrawTexture(new Rect(((float)Screen.width - (float)Screen.width * 0.25f) / 2f, (float)Screen.height * 0.2f, (float)Screen.width * 0.25f, (float)Screen.width * 0.25f * 27f / 187f), this.timeovertexture);
+					GUI.DrawTexture(new Rect((Screen.width - Screen.width * 0.25f) / 2f, Screen.height * 0.2f, Screen.width * 0.25f, Screen.width * 0.25f * 27f / 187f), this.timeovertexture);
 				}
 				if (component.timer > 0f)
 				{
-					GUI.DrawTexture(new Rect(((float)Screen.width - (float)Screen.width * 0.35f) / 2f, (float)Screen.height * 0.2f, (float)Screen.width * 0.25f, (float)Screen.width * 0.4f * 59f / 365f), this.gameovertexture);
+					GUI.DrawTexture(new Rect((Screen.width - Screen.width * 0.35f) / 2f, Screen.height * 0.2f, Screen.width * 0.25f, Screen.width * 0.4f * 59f / 365f), this.gameovertexture);
 				}
 			}
 			else if (this.levels == 0)
 			{
-				GUI.DrawTexture(new Rect(((float)Screen.width - (float)Screen.width * 0.35f) / 2f, (float)Screen.height * 0.22f, (float)Screen.width * 0.35f, (float)Screen.width * 0.35f * 59f / 365f), this.gameovertexture);
+				GUI.DrawTexture(new Rect((Screen.width - Screen.width * 0.35f) / 2f, Screen.height * 0.22f, Screen.width * 0.35f, Screen.width * 0.35f * 59f / 365f), this.gameovertexture);
 			}
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.35f, (float)Screen.height * 0.5f, (float)Screen.width * 0.07f, (float)Screen.width * 0.07f * 45f / 57f), this.scoreDisplay);
-			GUI.Label(new Rect((float)Screen.width * 0.55f, (float)Screen.height * 0.5f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f), text4, this.labels);
+			GUI.DrawTexture(new Rect(Screen.width * 0.35f, Screen.height * 0.5f, Screen.width * 0.07f, Screen.width * 0.07f * 45f / 57f), this.scoreDisplay);
+			GUI.Label(new Rect(Screen.width * 0.55f, Screen.height * 0.5f, Screen.width * 0.1f, Screen.width * 0.1f), text4, this.labels);
 			// The font size set here applies from the next draw on, so the score label just above
 			// uses the size left over from earlier.
-			this.labels.fontSize = Convert.ToInt32((float)Screen.width * 0.03f);
+			this.labels.fontSize = Convert.ToInt32(Screen.width * 0.03f);
 			if (this.levels == 0)
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.56f, (float)Screen.height * 0.37f, (float)Screen.width * 0.08f, (float)Screen.width * 0.08f * 45f / 57f), this.positionDisplay);
-				GUI.Label(new Rect((float)Screen.width * 0.635f, (float)Screen.height * 0.4f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f), this.distance.ToString(), this.labels);
+				GUI.DrawTexture(new Rect(Screen.width * 0.56f, Screen.height * 0.37f, Screen.width * 0.08f, Screen.width * 0.08f * 45f / 57f), this.positionDisplay);
+				GUI.Label(new Rect(Screen.width * 0.635f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.width * 0.1f), this.distance.ToString(), this.labels);
 			}
 			if (this.levels == 1)
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.56f, (float)Screen.height * 0.37f, (float)Screen.width * 0.07f, (float)Screen.width * 0.07f * 45f / 57f), this.checkPointDisplay);
-				GUI.Label(new Rect((float)Screen.width * 0.64f, (float)Screen.height * 0.4f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f), trackEndless.checkPoints.ToString(), this.labels);
+				GUI.DrawTexture(new Rect(Screen.width * 0.56f, Screen.height * 0.37f, Screen.width * 0.07f, Screen.width * 0.07f * 45f / 57f), this.checkPointDisplay);
+				GUI.Label(new Rect(Screen.width * 0.64f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.width * 0.1f), trackEndless.checkPoints.ToString(), this.labels);
 			}
 			// Retry and Menu both store score as "cash" and reset "score" and "KnockOutLevel"
 			// before the scene loads. Only Menu sets bikeSelection.backToMode.
@@ -656,7 +656,7 @@ public class endlessmodeGraphics : MonoBehaviour
 			Touch touch = touches[i];
 			if (touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled)
 			{
-				Vector2 vector = new Vector2(touch.position.x, (float)Screen.height - touch.position.y);
+				Vector2 vector = new Vector2(touch.position.x, Screen.height - touch.position.y);
 				if (this.resumePos.Contains(vector))
 				{
 					// These rects replace the ones built in Start, so buttons move to these
@@ -719,11 +719,11 @@ public class endlessmodeGraphics : MonoBehaviour
 				}
 				if (endlessmodeGraphics.pausePos.Contains(vector))
 				{
-					endlessmodeGraphics.pausePos = new Rect((float)Screen.width * 0.86f, 9f, (float)Screen.width * 0.12f, (float)Screen.width * 0.12f);
+					endlessmodeGraphics.pausePos = new Rect(Screen.width * 0.86f, 9f, Screen.width * 0.12f, Screen.width * 0.12f);
 				}
 				else
 				{
-					endlessmodeGraphics.pausePos = new Rect((float)Screen.width * 0.87f, 10f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f);
+					endlessmodeGraphics.pausePos = new Rect(Screen.width * 0.87f, 10f, Screen.width * 0.1f, Screen.width * 0.1f);
 				}
 			}
 			else
@@ -735,7 +735,7 @@ public class endlessmodeGraphics : MonoBehaviour
 				this.newGamePos = new Rect(this.grpRect.width * 0.25f, this.grpRect.height * 0.5f, this.grpRect.width * 0.2f, this.grpRect.width * 0.2f * 75f / 275f);
 				this.resumePos = new Rect(this.grpRect.width * 0.63f, this.grpRect.height * 0.5f, this.grpRect.width * 0.2f, this.grpRect.width * 0.2f * 75f / 275f);
 				this.pausemenuPos = new Rect(this.grpRect.width * 0.4f, this.grpRect.height * 0.5f, this.grpRect.width * 0.2f, this.grpRect.width * 0.2f * 75f / 275f);
-				endlessmodeGraphics.pausePos = new Rect((float)Screen.width * 0.87f, 10f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f);
+				endlessmodeGraphics.pausePos = new Rect(Screen.width * 0.87f, 10f, Screen.width * 0.1f, Screen.width * 0.1f);
 			}
 		}
 		// When sound is off, the source is paused every frame, because PlayOneShot or playOnAwake
