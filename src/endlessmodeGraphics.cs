@@ -224,8 +224,7 @@ public class endlessmodeGraphics : MonoBehaviour
 
 	private void OnGUI()
 	{
-		string text = endlessmodeGraphics.gameMode;
-		switch (text)
+		switch (endlessmodeGraphics.gameMode)
 		{
 		case "Idle":
 		{
@@ -315,17 +314,17 @@ public class endlessmodeGraphics : MonoBehaviour
 				GUI.DrawTexture(new Rect(Screen.width * 0.009f, Screen.height * 0.03f, Screen.width * 0.15f, Screen.width * 0.15f * 55f / 215f), this.scoreTexture);
 				GUI.DrawTexture(new Rect(Screen.width * 0f, Screen.height * 0.11f, Screen.width * 0.15f, Screen.width * 0.15f * 55f / 215f), this.distanceTexture);
 				this.labels.fontSize = Convert.ToInt32(Screen.width * 0.02f);
-				string text2 = null;
+				string score = null;
 				if (Application.loadedLevelName.Equals("heavybikeGame"))
 				{
 					this.distance = (int)endlessTallguyControl.distance;
-					text2 = endlessTallguyControl.score.ToString();
+					score = endlessTallguyControl.score.ToString();
 					if (this.levels == 1)
 					{
 						GUI.DrawTexture(new Rect(Screen.width * 0.1f, Screen.height * 0.19f, Screen.width * 0.11f, Screen.width * 0.15f * 55f / 215f), this.timerTexture);
-						float num = GameObject.Find("Player").GetComponent<trackEndless>().timer;
-						endlessmodeGraphics.secs = (int)num % 60;
-						endlessmodeGraphics.mins = (int)num / 60;
+						float timer = GameObject.Find("Player").GetComponent<trackEndless>().timer;
+						endlessmodeGraphics.secs = (int)timer % 60;
+						endlessmodeGraphics.mins = (int)timer / 60;
 						this.textTime = string.Format("{0:00} : {1:00}", endlessmodeGraphics.mins, endlessmodeGraphics.secs);
 						GUI.Label(new Rect(Screen.width * 0.1f, Screen.height * 0.205f, Screen.width * 0.05f, Screen.width * 0.05f), this.textTime, this.labels);
 					}
@@ -333,7 +332,7 @@ public class endlessmodeGraphics : MonoBehaviour
 				else if (Application.loadedLevelName.Equals("endlessMode"))
 				{
 					this.distance = (int)endlessmodeControl.distance;
-					text2 = endlessmodeControl.score.ToString();
+					score = endlessmodeControl.score.ToString();
 					if (this.levels == 1)
 					{
 						GUI.DrawTexture(new Rect(Screen.width * 0f, Screen.height * 0.19f, Screen.width * 0.15f, Screen.width * 0.15f * 55f / 215f), this.timerTexture);
@@ -344,9 +343,8 @@ public class endlessmodeGraphics : MonoBehaviour
 						GUI.Label(new Rect(Screen.width * 0.02f, Screen.height * 0.205f, Screen.width * 0.05f, Screen.width * 0.05f), this.textTime, this.labels);
 					}
 				}
-				string text3 = this.distance.ToString();
-				GUI.Label(new Rect(Screen.width * 0.02f, Screen.height * 0.125f, Screen.width * 0.05f, Screen.width * 0.05f), text3, this.labels);
-				GUI.Label(new Rect(Screen.width * 0.07f, Screen.height * 0.045f, Screen.width * 0.05f, Screen.width * 0.05f), text2, this.labels);
+				GUI.Label(new Rect(Screen.width * 0.02f, Screen.height * 0.125f, Screen.width * 0.05f, Screen.width * 0.05f), this.distance.ToString(), this.labels);
+				GUI.Label(new Rect(Screen.width * 0.07f, Screen.height * 0.045f, Screen.width * 0.05f, Screen.width * 0.05f), score, this.labels);
 				GUI.EndGroup();
 				// When "show" is 0, the pause button stays disabled until the player's
 				// translate.tilt reaches 14. That value of "show" also takes the ad and tilt
@@ -538,26 +536,26 @@ public class endlessmodeGraphics : MonoBehaviour
 			}
 			GUI.BeginGroup(this.grpRect);
 			GUI.DrawTexture(this.pauseDialoguePos, this.overDialogue);
-			string text4 = null;
+			string finalScore = null;
 			if (Application.loadedLevelName.Equals("heavybikeGame"))
 			{
-				text4 = endlessTallguyControl.score.ToString();
+				finalScore = endlessTallguyControl.score.ToString();
 			}
 			else if (Application.loadedLevelName.Equals("endlessMode"))
 			{
-				text4 = endlessmodeControl.score.ToString();
+				finalScore = endlessmodeControl.score.ToString();
 			}
 			if (this.levels == 1)
 			{
 				// This lookup uses the "Player" tag, while the HUD uses object names, and the two
 				// differ between scenes. Timer at 0 or below draws the time-over banner, and a
 				// positive timer draws the game-over banner.
-				trackEndless component = GameObject.FindGameObjectWithTag("Player").GetComponent<trackEndless>();
-				if (component.timer <= 0f)
+				trackEndless track = GameObject.FindGameObjectWithTag("Player").GetComponent<trackEndless>();
+				if (track.timer <= 0f)
 				{
 					GUI.DrawTexture(new Rect((Screen.width - Screen.width * 0.25f) / 2f, Screen.height * 0.2f, Screen.width * 0.25f, Screen.width * 0.25f * 27f / 187f), this.timeovertexture);
 				}
-				if (component.timer > 0f)
+				if (track.timer > 0f)
 				{
 					GUI.DrawTexture(new Rect((Screen.width - Screen.width * 0.35f) / 2f, Screen.height * 0.2f, Screen.width * 0.25f, Screen.width * 0.4f * 59f / 365f), this.gameovertexture);
 				}
@@ -567,7 +565,7 @@ public class endlessmodeGraphics : MonoBehaviour
 				GUI.DrawTexture(new Rect((Screen.width - Screen.width * 0.35f) / 2f, Screen.height * 0.22f, Screen.width * 0.35f, Screen.width * 0.35f * 59f / 365f), this.gameovertexture);
 			}
 			GUI.DrawTexture(new Rect(Screen.width * 0.35f, Screen.height * 0.5f, Screen.width * 0.07f, Screen.width * 0.07f * 45f / 57f), this.scoreDisplay);
-			GUI.Label(new Rect(Screen.width * 0.55f, Screen.height * 0.5f, Screen.width * 0.1f, Screen.width * 0.1f), text4, this.labels);
+			GUI.Label(new Rect(Screen.width * 0.55f, Screen.height * 0.5f, Screen.width * 0.1f, Screen.width * 0.1f), finalScore, this.labels);
 			// The font size set here applies from the next draw on, so the score label just above
 			// uses the size left over from earlier.
 			this.labels.fontSize = Convert.ToInt32(Screen.width * 0.03f);
@@ -650,14 +648,12 @@ public class endlessmodeGraphics : MonoBehaviour
 	/// </summary>
 	private void Update()
 	{
-		Touch[] touches = Input.touches;
-		for (int i = 0; i < touches.Length; i++)
+		foreach (Touch touch in Input.touches)
 		{
-			Touch touch = touches[i];
 			if (touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled)
 			{
-				Vector2 vector = new Vector2(touch.position.x, Screen.height - touch.position.y);
-				if (this.resumePos.Contains(vector))
+				Vector2 point = new Vector2(touch.position.x, Screen.height - touch.position.y);
+				if (this.resumePos.Contains(point))
 				{
 					// These rects replace the ones built in Start, so buttons move to these
 					// positions after the first touch. Heights use width * 75/275 to keep the
@@ -669,7 +665,7 @@ public class endlessmodeGraphics : MonoBehaviour
 				{
 					this.resumePos = new Rect(this.grpRect.width * 0.63f, this.grpRect.height * 0.5f, this.grpRect.width * 0.2f, this.grpRect.width * 0.2f * 75f / 275f);
 				}
-				if (this.pausemenuPos.Contains(vector))
+				if (this.pausemenuPos.Contains(point))
 				{
 					this.pausemenuPos = new Rect(this.grpRect.width * 0.39f, this.grpRect.height * 0.49f, this.grpRect.width * 0.22f, this.grpRect.width * 0.22f * 75f / 275f);
 				}
@@ -677,7 +673,7 @@ public class endlessmodeGraphics : MonoBehaviour
 				{
 					this.pausemenuPos = new Rect(this.grpRect.width * 0.4f, this.grpRect.height * 0.5f, this.grpRect.width * 0.2f, this.grpRect.width * 0.2f * 75f / 275f);
 				}
-				if (this.levelclearMenu.Contains(vector))
+				if (this.levelclearMenu.Contains(point))
 				{
 					this.levelclearMenu = new Rect(this.grpRect.width * 0.67f, this.grpRect.height * 0.64f, this.grpRect.width * 0.22f, this.grpRect.width * 0.22f * 75f / 275f);
 				}
@@ -685,7 +681,7 @@ public class endlessmodeGraphics : MonoBehaviour
 				{
 					this.levelclearMenu = new Rect(this.grpRect.width * 0.68f, this.grpRect.height * 0.65f, this.grpRect.width * 0.2f, this.grpRect.width * 0.2f * 75f / 275f);
 				}
-				if (this.pausenewGamePos.Contains(vector))
+				if (this.pausenewGamePos.Contains(point))
 				{
 					this.pausenewGamePos = new Rect(this.grpRect.width * 0.16f, this.grpRect.height * 0.49f, this.grpRect.width * 0.22f, this.grpRect.width * 0.22f * 75f / 275f);
 				}
@@ -693,7 +689,7 @@ public class endlessmodeGraphics : MonoBehaviour
 				{
 					this.pausenewGamePos = new Rect(this.grpRect.width * 0.17f, this.grpRect.height * 0.5f, this.grpRect.width * 0.2f, this.grpRect.width * 0.2f * 75f / 275f);
 				}
-				if (this.levelclearRestart.Contains(vector))
+				if (this.levelclearRestart.Contains(point))
 				{
 					this.levelclearRestart = new Rect(this.grpRect.width * 0.44f, this.grpRect.height * 0.64f, this.grpRect.width * 0.22f, this.grpRect.width * 0.22f * 75f / 275f);
 				}
@@ -701,7 +697,7 @@ public class endlessmodeGraphics : MonoBehaviour
 				{
 					this.levelclearRestart = new Rect(this.grpRect.width * 0.45f, this.grpRect.height * 0.65f, this.grpRect.width * 0.2f, this.grpRect.width * 0.2f * 75f / 275f);
 				}
-				if (this.menuPos.Contains(vector))
+				if (this.menuPos.Contains(point))
 				{
 					this.menuPos = new Rect(this.grpRect.width * 0.54f, this.grpRect.height * 0.49f, this.grpRect.width * 0.22f, this.grpRect.width * 0.22f * 75f / 275f);
 				}
@@ -709,7 +705,7 @@ public class endlessmodeGraphics : MonoBehaviour
 				{
 					this.menuPos = new Rect(this.grpRect.width * 0.55f, this.grpRect.height * 0.5f, this.grpRect.width * 0.2f, this.grpRect.width * 0.2f * 75f / 275f);
 				}
-				if (this.newGamePos.Contains(vector))
+				if (this.newGamePos.Contains(point))
 				{
 					this.newGamePos = new Rect(this.grpRect.width * 0.24f, this.grpRect.height * 0.49f, this.grpRect.width * 0.22f, this.grpRect.width * 0.22f * 75f / 275f);
 				}
@@ -717,7 +713,7 @@ public class endlessmodeGraphics : MonoBehaviour
 				{
 					this.newGamePos = new Rect(this.grpRect.width * 0.25f, this.grpRect.height * 0.5f, this.grpRect.width * 0.2f, this.grpRect.width * 0.2f * 75f / 275f);
 				}
-				if (endlessmodeGraphics.pausePos.Contains(vector))
+				if (endlessmodeGraphics.pausePos.Contains(point))
 				{
 					endlessmodeGraphics.pausePos = new Rect(Screen.width * 0.86f, 9f, Screen.width * 0.12f, Screen.width * 0.12f);
 				}
